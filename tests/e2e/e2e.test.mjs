@@ -33,7 +33,7 @@ after(async () => {
     process.kill(-app.pid);
 });
 
-for (const key of ['pdfmake']) {
+for (const key of ['pdfmake', 'jspdf']) {
     test(`${key} printer`, async t => {
         const page = await browser.newPage();
         await page.goto(url);
