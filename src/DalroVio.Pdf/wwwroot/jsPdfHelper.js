@@ -91,7 +91,7 @@ window.jsPdfHelper = (() => {
                 font();
                 for (const line of doc.splitTextToSize(textOf(node), width)) {
                     room(lineHeight);
-                    font();
+                    font(); // a new page's background may have changed the font
                     doc.text(line, x + shift(style, width), y, { baseline: 'top', align: style.alignment ?? 'left', maxWidth: width });
                     y += lineHeight;
                 }
