@@ -21,6 +21,7 @@ window.jsPdfHelper = (() => {
         doc.setDocumentProperties(definition.info ?? {});
         const [left, top, right, bottom] = sides(definition.pageMargins ?? 40);
         const pageWidth = doc.internal.pageSize.getWidth(), pageHeight = doc.internal.pageSize.getHeight();
+        const bodyWidth = pageWidth - left - right;
         const page = () => doc.getCurrentPageInfo().pageNumber;
         const namedStyleOf = node => [].concat(node.style ?? []).reduce((all, name) => ({ ...all, ...styles[name] }), {});
         let y = top, flowing = true;
@@ -110,11 +111,11 @@ window.jsPdfHelper = (() => {
 
         fixed(definition.background, 0, 0, pageWidth);
         doc.internal.events.subscribe('addPage', () => fixed(definition.background, 0, 0, pageWidth));
-        draw(definition.content, left, pageWidth - left - right, defaultStyle);
+        draw(definition.content, left, bodyWidth, defaultStyle);
         for (let number = 1; number <= doc.getNumberOfPages(); number++) {
             doc.setPage(number);
-            fixed(definition.header, left, 0, pageWidth - left - right);
-            fixed(definition.footer, left, pageHeight - bottom, pageWidth - left - right);
+            fixed(definition.header, left, 0, bodyWidth);
+            fixed(definition.footer, left, pageHeight - bottom, bodyWidth);
         }
         return doc;
     };
