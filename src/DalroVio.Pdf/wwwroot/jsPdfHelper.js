@@ -48,17 +48,17 @@ window.jsPdfHelper = (() => {
                 const sized = node.columns.filter(column => typeof column?.width === 'number');
                 const share = (width - sized.reduce((sum, column) => sum + column.width, 0)) / (node.columns.length - sized.length);
                 const [startPage, startY] = [page(), y];
-                let end = 0;
+                let [endPage, endY] = [startPage, startY];
                 for (const column of node.columns) {
                     const columnWidth = typeof column?.width === 'number' ? column.width : share;
                     doc.setPage(startPage);
                     y = startY;
                     draw(column, x, columnWidth, style);
                     x += columnWidth;
-                    end = Math.max(end, page() * 1e6 + y);
+                    if (page() > endPage || (page() === endPage && y > endY)) [endPage, endY] = [page(), y];
                 }
-                doc.setPage(Math.floor(end / 1e6));
-                y = end % 1e6;
+                doc.setPage(endPage);
+                y = endY;
             } else if (node.image) {
                 const data = images[node.image] ?? node.image;
                 if (!String(data).startsWith('data:')) throw new Error(`Invalid image: '${node.image}' is not in images`);
